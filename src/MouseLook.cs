@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MouseLook : MonoBehaviour
+{
+	public void LookAtEnemy(GameObject enemy)
+	{
+		transform.LookAt(enemy.transform);
+	}
+}

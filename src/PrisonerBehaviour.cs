@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PrisonerBehaviour : MonoBehaviour
+{
+	public bool IsBoss;
+}

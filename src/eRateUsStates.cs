@@ -1,0 +1,4 @@
+public class eRateUsStates
+{
+	public const int MAIN_MENU = 0;
+}
