@@ -84,8 +84,10 @@ public class JobTests
 		Program.Play(2.4f);
 		Assert.False(On(Hud.levelComplete));
 		Program.Play(0.2f);
-		Assert.True(On(Hud.levelComplete) && On(boss) && Driving() == 0);
-		Program.Play(4);
+		Assert.True(On(Hud.levelComplete));
+		Program.Play(3.8f);
+		Assert.True(On(boss) && Driving() == 0);
+		Program.Play(0.2f);
 		Assert.False(On(boss));
 		Program.Play(2);
 		Assert.True(camera.fieldOfView >= 60);
