@@ -163,7 +163,7 @@ public class ExitBehavior : MonoBehaviour
                 // repeated.
                 Invoke("doneColllision", 0.5f);
                 // Spawns the explosion half a unit above the target's position.
-                GameObject e = Instantiate(Explosion, new Vector3(other.transform.position.x, other.transform.position.y + 0.5f, other.transform.position.z), Quaternion.identity) as GameObject;
+                Instantiate(Explosion, new Vector3(other.transform.position.x, other.transform.position.y + 0.5f, other.transform.position.z), Quaternion.identity);
                 other.GetComponent<EnemyScript>().setDamage(100.0f, gameObject.transform.position);
                 OnGameOver();
             }
