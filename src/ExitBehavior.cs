@@ -60,10 +60,8 @@ public class ExitBehavior : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
 
-        bool isEnemy = true;
-        // isEnemy is true, so this branch matches vehicles only. Execution then continues to the
-        // prisoner check below.
-        if (other.GetComponent<EnemyScript>() && other.GetComponent<EnemyScript>().isVehical == isEnemy)
+        // This branch matches vehicles only. Execution then continues to the prisoner check below.
+        if (other.GetComponent<EnemyScript>() && other.GetComponent<EnemyScript>().isVehical)
         {
             if (_ExitType == ExitType.Disable)
             {
